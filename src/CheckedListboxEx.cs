@@ -27,9 +27,8 @@ namespace CalsaVel.Vegas.BurgerMenuConfigDialog
 
         protected override void OnDrawItem(System.Windows.Forms.DrawItemEventArgs e)
         {
-            // Empty-text entries after the first draw only their background; at index 0 they draw
-            // normally.
-            if(e.Index > 0 && Items[e.Index].ToString() == "")
+            // Empty-text entries draw only their background.
+            if(e.Index >= 0 && Items[e.Index].ToString() == "")
             {
                 e.DrawBackground();
             }

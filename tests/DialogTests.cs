@@ -14,7 +14,7 @@ public class DialogTests
     /// <summary>
     /// Makes a config of the given entries the one that the host holds.
     /// </summary>
-    internal static BurgerMenuConfig Hold(params (string name, bool state)[] entries)
+    static BurgerMenuConfig Hold(params (string name, bool state)[] entries)
     {
         BurgerMenuConfig config = new BurgerMenuConfig { Title = "Compact menu", Description = "Entries shown" };
         foreach ((string name, bool state) in entries)

@@ -18,7 +18,7 @@ public class CheckedListBoxExTests
         list.DisableItem(2);
         list.DisableItem(2);
         list.SetItemChecked(2, true);
-        Assert.Equal(new[] { false, true, false }, new[] { 0, 1, 2 }.Select(list.GetItemChecked));
+        Assert.Equal(new[] { false, true, false }, DialogTests.States(list));
 
         list.SetItemChecked(1, false);
         list.SetItemChecked(1, true);

@@ -36,7 +36,7 @@ public class DialogTests
         ((Button)dlg.Controls[button]).PerformClick();
     }
 
-    static bool[] States(CheckedListBoxEx list)
+    internal static bool[] States(CheckedListBoxEx list)
     {
         return Enumerable.Range(0, list.Items.Count).Select(list.GetItemChecked).ToArray();
     }
@@ -60,7 +60,7 @@ public class DialogTests
             BurgerMenuConfigDlg dlg = Application.OpenForms.OfType<BurgerMenuConfigDlg>().Single();
             modal = dlg.Modal;
             List(dlg).SetItemChecked(0, true);
-            ((Button)dlg.Controls["m_okButton"]).PerformClick();
+            Click(dlg, "m_okButton");
         };
         timer.Start();
         command.Invoke();

@@ -38,6 +38,7 @@ namespace CalsaVel.Vegas.BurgerMenuConfigDialog
             // closes.
             BurgerMenuConfigDlg dlg = new BurgerMenuConfigDlg(myVegas);
             dlg.ShowDialog();
+            dlg.Dispose();
 
         }
     }

@@ -174,7 +174,7 @@ namespace CalsaVel.Vegas.BurgerMenuConfigDialog
             // m_okButton
             // 
             this.m_okButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.m_okButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.m_okButton.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.m_okButton.FlatAppearance.BorderSize = 0;
             this.m_okButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.m_okButton.Location = new System.Drawing.Point(207, 118);

@@ -38,6 +38,7 @@ namespace CalsaVel.Vegas.BurgerMenuConfigDialog
                 // check box.
                 var brush = new SolidBrush(Skins.Colors.ControlLight);
                 e.Graphics.DrawString(Items[e.Index].ToString(), e.Font, brush, new Rectangle(new Point(e.Bounds.X + 16, e.Bounds.Y), new Size(e.Bounds.Width - 16, e.Bounds.Height)), StringFormat.GenericDefault);
+                brush.Dispose();
             }
             else
             {

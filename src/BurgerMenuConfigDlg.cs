@@ -65,17 +65,15 @@ namespace CalsaVel.Vegas.BurgerMenuConfigDialog
             if (m_config != null)
             {
                 Dictionary<string, bool> items = m_config.GetItems();
-                int count = 0;
                 foreach (KeyValuePair<string, bool> entry in items)
                 {
                     m_optionsList.Items.Add(entry.Key);
                     // Dictionary keys are unique and the list starts empty, so IndexOf finds the
                     // entry just added.
                     m_optionsList.SetItemCheckState(m_optionsList.Items.IndexOf(entry.Key), entry.Value ? CheckState.Checked : CheckState.Unchecked);
-                    count++;
                 }
                 // Grows the form 15 px per entry, e.g. 10 entries add 150 px.
-                this.Height += count * 15;
+                this.Height += items.Count * 15;
                 m_descriptionBox.Text = m_config.Description;
                 this.Text = m_config.Title;
             }

@@ -55,11 +55,11 @@ namespace CalsaVel.Vegas.BurgerMenuConfigDialog
             SetupDialogStrings();
 
             // The config comes from the static Vegas.COM, not from the vegas argument.
-            Vegas.COM.GetBurgerMenuConfig(out IBurgerMenuConfig _config);
+            Vegas.COM.GetBurgerMenuConfig(out IBurgerMenuConfig config);
 
             // A null result passes the cast, but any other implementation throws
             // InvalidCastException.
-            m_config = (BurgerMenuConfig)_config;
+            m_config = (BurgerMenuConfig)config;
 
             // With no config the list stays empty and the designer title "Form1" remains.
             if (m_config != null)
